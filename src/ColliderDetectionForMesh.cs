@@ -617,6 +617,9 @@ public class ColliderDetectionForMesh : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		if(buttons.tractorOn){
+			StartCoroutine("AudiosHandling");
+		}
 		// This runs every frame as well as from Start, so a stage-4 write made during play takes
 		// effect immediately without reloading the scene.
 		SellingItems();

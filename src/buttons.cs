@@ -76,15 +76,14 @@ public class buttons : MonoBehaviour
 			GoogleMobileAdsDemoScript.instance.RequestNativeExpressAdView();
 			Invoke("ShowNative" , 0.5f);
 
-			Score.text = PlayerPrefs.GetInt("TotalCoins")+"";
-           
-
             // Missing keys read as 0, so the 500 starting coins are granted only on a fresh
             // install.
             if(PlayerPrefs.GetInt("TotalCoins") == 0 && PlayerPrefs.GetInt("Played")==0)
 			{
 				PlayerPrefs.SetInt("TotalCoins", 500);
 			}
+
+			Score.text = PlayerPrefs.GetInt("TotalCoins")+"";
 
 
 			// A missing key reads as an empty string; default to arrow controls.
@@ -271,7 +270,9 @@ public class buttons : MonoBehaviour
 
 	public void backPressed()
 	{
+		MainPanel.SetActive(true);
 
+		controlSelectionPanel.SetActive(false);
 	}
 
 	public void pressedPrevious()
