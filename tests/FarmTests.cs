@@ -144,6 +144,8 @@ public class FarmTests : GameTest
         Assert.Equal(3, PlayerPrefs.GetInt("levelNumber"));
         Run("drive cuttingReady 1", "frames 1");
         Assert.Equal(1, PlayerPrefs.GetInt("cornUnlocked"));
+        // The panel put the stage back to 0; the harvest, still over, saves 4 again for the sale.
+        Assert.Contains("0asd", output.ToString());
         Assert.Equal(150, PlayerPrefs.GetInt("HarvestingScore"));
         Assert.Equal("completed", Obj("nextStageIcon").GetComponent<Image>().sprite.name);
         Assert.Equal(4, PlayerPrefs.GetInt("levelNumber"));
