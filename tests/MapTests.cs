@@ -41,7 +41,7 @@ public class MapTests : GameTest
         Assert.False(Collider("feld4"));
         Assert.False(Collider("wheat"));
         Assert.False(Collider("corn"));
-        Assert.True(Collider("pumpkin") == false && Collider("sunflower") == false);
+        Assert.False(Collider("pumpkin") || Collider("sunflower"));
     }
 
     [Fact]
