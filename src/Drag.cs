@@ -206,8 +206,9 @@ public class Drag : MonoBehaviour
 
 
 
-        // Each sell branch tests the same DumpRect bounds. Deactivating the object stops further
-        // drag callbacks for it, so the sale call runs once per drop rather than every frame.
+        // Each sell branch tests the same DumpRect bounds and sells its own crop. Deactivating a
+        // sold object stops further drag callbacks for it, so the sale runs once per drop rather
+        // than every frame; a crop that did not sell stays and goes back on release.
         if (gameObject.transform.name == "WheatSell")
         {
             if (curPosition.x > GameObject.Find("DumpRect").GetComponent<Renderer>().bounds.min.x)
@@ -218,8 +219,8 @@ public class Drag : MonoBehaviour
                     {
                         if (curPosition.y < GameObject.Find("DumpRect").GetComponent<Renderer>().bounds.max.y)
                         {
-                            GameObject.Find("SellingScene").GetComponent<SellingScript>().WheatSold();
-                            gameObject.SetActive(false);
+                            if (GameObject.Find("SellingScene").GetComponent<SellingScript>().WheatSold())
+                                gameObject.SetActive(false);
                         }
                     }
                 }
@@ -237,8 +238,8 @@ public class Drag : MonoBehaviour
                     {
                         if (curPosition.y < GameObject.Find("DumpRect").GetComponent<Renderer>().bounds.max.y)
                         {
-                            GameObject.Find("SellingScene").GetComponent<SellingScript>().WheatSold();
-                            gameObject.SetActive(false);
+                            if (GameObject.Find("SellingScene").GetComponent<SellingScript>().CornSold())
+                                gameObject.SetActive(false);
                         }
                     }
                 }
@@ -255,8 +256,8 @@ public class Drag : MonoBehaviour
                     {
                         if (curPosition.y < GameObject.Find("DumpRect").GetComponent<Renderer>().bounds.max.y)
                         {
-                            GameObject.Find("SellingScene").GetComponent<SellingScript>().WheatSold();
-                            gameObject.SetActive(false);
+                            if (GameObject.Find("SellingScene").GetComponent<SellingScript>().RiceSold())
+                                gameObject.SetActive(false);
                         }
                     }
                 }
@@ -273,8 +274,8 @@ public class Drag : MonoBehaviour
                     {
                         if (curPosition.y < GameObject.Find("DumpRect").GetComponent<Renderer>().bounds.max.y)
                         {
-                            GameObject.Find("SellingScene").GetComponent<SellingScript>().WheatSold();
-                            gameObject.SetActive(false);
+                            if (GameObject.Find("SellingScene").GetComponent<SellingScript>().SunFlowerSold())
+                                gameObject.SetActive(false);
                         }
                     }
                 }
@@ -292,8 +293,8 @@ public class Drag : MonoBehaviour
                     {
                         if (curPosition.y < GameObject.Find("DumpRect").GetComponent<Renderer>().bounds.max.y)
                         {
-                            GameObject.Find("SellingScene").GetComponent<SellingScript>().WheatSold();
-                            gameObject.SetActive(false);
+                            if (GameObject.Find("SellingScene").GetComponent<SellingScript>().PumpkinSold())
+                                gameObject.SetActive(false);
                         }
                     }
                 }
@@ -310,8 +311,8 @@ public class Drag : MonoBehaviour
                     {
                         if (curPosition.y < GameObject.Find("DumpRect").GetComponent<Renderer>().bounds.max.y)
                         {
-                            GameObject.Find("SellingScene").GetComponent<SellingScript>().WheatSold();
-                            gameObject.SetActive(false);
+                            if (GameObject.Find("SellingScene").GetComponent<SellingScript>().CabbageSold())
+                                gameObject.SetActive(false);
                         }
                     }
                 }

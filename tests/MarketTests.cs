@@ -55,8 +55,11 @@ public class MarketTests : GameTest
         Run("frames 1", "drag WheatSell CornSell");
         Assert.Equal(500, PlayerPrefs.GetInt("TotalCoins"));
         Run("drag WheatSell DumpRect");
+        Assert.Equal(500, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.True(Shown("WheatSell"));
+        Run("drag RiceSell DumpRect");
         Assert.Equal(1100, PlayerPrefs.GetInt("TotalCoins"));
         Assert.Equal(0, PlayerPrefs.GetInt("levelNumber3"));
-        Assert.False(Shown("WheatSell"));
+        Assert.False(Shown("RiceSell"));
     }
 }
