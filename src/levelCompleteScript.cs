@@ -102,10 +102,10 @@ public class levelCompleteScript : MonoBehaviour {
 	void Update () {
        // Counts the shown score up by 2 per frame, so the rate depends on frame rate.
        temp = temp + 2;
-        // With an odd target the last shown value stops one short, e.g. 101 shows as 100.
-        if (temp <= buttons.levelScore)
+        // The last step shows the score itself, so an odd target such as 101 ends on 101.
+        if (temp - 2 < buttons.levelScore)
         {
-            scoreTxt.text = temp + string.Empty;
+            scoreTxt.text = (temp < buttons.levelScore ? temp : (int)buttons.levelScore) + string.Empty;
         }
       
     }

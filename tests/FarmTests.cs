@@ -122,6 +122,15 @@ public class FarmTests : GameTest
     }
 
     [Fact]
+    public void AnOddScoreIsCountedUpToItself()
+    {
+        Farm("field1", 0);
+        buttons.levelScore = 101;
+        Run("click pressedPlough", "drive field", "frames 60");
+        Assert.Equal("101", Text("levelScore"));
+    }
+
+    [Fact]
     public void AfterWateringTheStoreOpensUnlessAHarvesterIsHad()
     {
         Farm("field1", 3);
