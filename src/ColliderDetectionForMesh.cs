@@ -883,11 +883,11 @@ public class ColliderDetectionForMesh : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Dust is switched on when a plowed tile is entered and switched off only when leaving an
-	/// object tagged "field1".
+	/// Dust is switched on when a plowed tile is entered and switched off when leaving a tile
+	/// already retagged "changed".
 	/// </summary>
 	void OnTriggerExit(Collider col){//avoid triggering events visibility of effects happen sonly at two or three tiles(depends on vehicle size)
-		if(col.transform.tag=="field1"){
+		if(col.transform.tag=="changed"){
 			DustParticles.SetActive(false);
 		}
 	}
