@@ -155,7 +155,7 @@ public class Drag : MonoBehaviour
                     {
                         if (curPosition.y < GameObject.Find("feld4").GetComponent<Renderer>().bounds.max.y)
                         {
-                            GameObject.Find("selection").GetComponent<selectionOfField>().cottonPlanting();
+                            GameObject.Find("selection").GetComponent<selectionOfField>().pumpkinPlanting();
                             gameObject.GetComponent<tk2dSprite>().SortingOrder = -10;
                         }
                     }
@@ -194,7 +194,7 @@ public class Drag : MonoBehaviour
                     {
                         if (curPosition.y < GameObject.Find("field6").GetComponent<Renderer>().bounds.max.y)
                         {
-                            GameObject.Find("selection").GetComponent<selectionOfField>().sugarcanePlanting();
+                            GameObject.Find("selection").GetComponent<selectionOfField>().cabbagePlanting();
                             gameObject.GetComponent<tk2dSprite>().SortingOrder = -10;
                         }
                     }

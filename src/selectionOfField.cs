@@ -396,10 +396,7 @@ public class selectionOfField : MonoBehaviour {
         field3Button.GetComponent<BoxCollider2D>().enabled=true;
         field3Button.GetComponent<tk2dSprite>().SetSprite(15);
     }
-    /// <summary>
-    /// Enables field4, the same field the pumpkin stage key belongs to.
-    /// </summary>
-    public void cottonPlanting()
+    public void pumpkinPlanting()
     {
         hand.SetActive(false);
         hand1.SetActive(false);
@@ -420,10 +417,7 @@ public class selectionOfField : MonoBehaviour {
         field5Button.GetComponent<BoxCollider2D>().enabled = true;
         field5Button.GetComponent<tk2dSprite>().SetSprite(15);
     }
-    /// <summary>
-    /// Enables field6, the same field the cabbage stage key belongs to.
-    /// </summary>
-    public void sugarcanePlanting()
+    public void cabbagePlanting()
     {
         hand.SetActive(false);
         hand1.SetActive(false);
