@@ -16,7 +16,7 @@ public class levelCompleteScript : MonoBehaviour {
     public GameObject buttonToChange;
     public GameObject sellingMenu;
     public Text scoreTxt;
-    int temp;
+    int shownScore;
 	// Use this for initialization
 	void Start () {
         // Marks that at least one stage has been played.
@@ -101,11 +101,11 @@ public class levelCompleteScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
        // Counts the shown score up by 2 per frame, so the rate depends on frame rate.
-       temp = temp + 2;
+       shownScore = shownScore + 2;
         // The last step shows the score itself, so an odd target such as 101 ends on 101.
-        if (temp - 2 < buttons.levelScore)
+        if (shownScore - 2 < buttons.levelScore)
         {
-            scoreTxt.text = (temp < buttons.levelScore ? temp : (int)buttons.levelScore) + string.Empty;
+            scoreTxt.text = (shownScore < buttons.levelScore ? shownScore : (int)buttons.levelScore) + string.Empty;
         }
       
     }
